@@ -12,14 +12,14 @@ public class Enemy : MonoBehaviour
 	private IEnumerator SpawnTimer()
 	{
 		yield return new WaitForSeconds (5f);
-
+		EnemySpawn ();
 	}
 
 	// Use this for initialization
 	void Start ()
 	{
-		// Int Random.Range(0, 2) yields only 0 or 1, so spawns[2] is never picked.
-		randomposition = Random.Range (0, 2);
+		// Int Random.Range excludes the max, so every spawn point can be picked.
+		randomposition = Random.Range (0, spawns.Length);
 		transform.position = spawns[0].transform.position;
 		StartCoroutine ("SpawnTimer");
 	}
