@@ -39,6 +39,8 @@ public class Energy : MonoBehaviour {
     // Use this for initialization
     void Start () 
     {
+        // As in DayEnd, Kvest and ActivatePB, "loadday" 1 to 7 sets the day; any other value keeps it.
+        if (PlayerPrefs.GetInt("loadday") >= 1 && PlayerPrefs.GetInt("loadday") <= 7) { DayNumber = PlayerPrefs.GetInt("loadday"); }
         SpawnEnergy();
     }
 
@@ -81,8 +83,7 @@ public class Energy : MonoBehaviour {
 
         if (DayNumber == 1)
         {
-            // The first group gets a can only on day 1, because DayNumber defaults to 1 and is not
-            // changed in this file.
+            // The first group gets a can only on day 1.
             for (int i = 0; i < 1; i++)
             {
                 kitchenrandom = Random.Range(0, kitchenposition.Length);
