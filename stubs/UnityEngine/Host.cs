@@ -82,7 +82,7 @@ namespace UnityEngine
 			clicked = null;
 			foreach (MonoBehaviour s in scripts.ToArray ())
 			{
-				if (s.started && s.enabled && s.gameObject.activeInHierarchy)
+				if (s.runs)
 				{
 					s.Send ("Update");
 				}
@@ -105,7 +105,7 @@ namespace UnityEngine
 			drawn.Clear ();
 			foreach (MonoBehaviour s in scripts.ToArray ())
 			{
-				if (s.started && s.enabled && s.gameObject.activeInHierarchy)
+				if (s.runs)
 				{
 					GUI.color = Color.white;
 					s.Send ("OnGUI");

@@ -202,6 +202,8 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken, started;
+		/// <summary>Started, enabled and on an active object: it gets Update and OnGUI.</summary>
+		internal bool runs { get { return started && enabled && gameObject.activeInHierarchy; } }
 
 		/// <summary>
 		/// Runs the named IEnumerator method at once up to its first yield; the player loop resumes it.
