@@ -3,6 +3,7 @@
 // one a line from standard input, each followed by a status line.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -109,7 +110,7 @@ public class Game
 				break;
 			case "walk":
 			case "wait":
-				if (!float.TryParse (what, out seconds))
+				if (!float.TryParse (what, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
 				{
 					Console.WriteLine ("not a number of seconds: " + what);
 					return;
