@@ -34,14 +34,12 @@ public class ActivatePB : MonoBehaviour {
                 // switch-ons form a chain with one timer running at a time.
                 RandomManager();
             }
-            // This reads the flag after it may have just been set, so it also runs right after a
-            // success; activateobj is false by then, so that extra call returns at once. If the
-            // picked object was already on, another index is drawn and tried again, and this keeps
-            // going while the picks land on objects that are already on.
-            if (objscript.activate)
+            // If the picked object was already on, another index is drawn and tried again while some
+            // object is still off; with every object on, the next wait is scheduled instead.
+            if (objscript.activate && activateobj)
             {
                 randomobj = Random.Range(0, 10);
-                ActivatePribors();
+                if (System.Array.Exists(allpribors, p => !p.GetComponent<NaOBJ>().activate)) { ActivatePribors(); } else { RandomManager(); }
             }
         }
     }

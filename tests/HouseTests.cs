@@ -76,6 +76,12 @@ public class HouseTests : Play
 		Assert.Equal (25, Script<NoiseLevel> ("Manager").noise);
 		Do ("wait 30");
 		Assert.Equal (2, Active ().Length);
+		foreach (GameObject pribor in GameObject.FindGameObjectsWithTag ("pribor"))
+		{
+			pribor.GetComponent<NaOBJ> ().activate = true;
+		}
+		Do ("wait 30", "goto tea", "click tea", "wait 30");
+		Assert.Equal (10, Active ().Length);
 	}
 
 	[Fact]
