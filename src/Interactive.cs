@@ -45,14 +45,14 @@ public class Interactive : MonoBehaviour
 			return;
 		}
 
-		// This else clears rukaactive set by the notebook check, so later checks win and their
-		// order matters.
+		// This else clears rukaactive unless the notebook check set it in this frame; the later
+		// checks win, so their order matters.
 		if (hit.collider.gameObject.tag == "pribor" && hit.distance <= 2.0f && hit.collider.gameObject.GetComponent<NaOBJ> ().activate == true) 
 		{
 			rukaactive = true;
 			hit.collider.gameObject.GetComponent<NaOBJ>().playernear = true;
 		}
-		else {
+		else if (hit.collider.gameObject.tag != "notebook" || !hit.collider.gameObject.GetComponent<Notebook_OnMouse>().playernear) {
 			rukaactive = false;		}
 
 		// Trash reacts only while kvestscript.musorvrukax is true; all checks share the 2-unit

@@ -38,7 +38,7 @@ public class RoomTests : Play
 	public void TheNotebookTakesTheCameraAndBackReturnsIt ()
 	{
 		House (1);
-		Do ("goto notebook");
+		Assert.Contains ("drawn hand 1.00", Do ("goto notebook"));
 		Assert.Contains ("shown: notebookcamera", Do ("click notebook"));
 		Do ("wait 2");
 		Assert.True (Vector3.Distance (Obj ("notebookcamera").transform.position, Obj ("notebookpos").transform.position) < 0.01f);
