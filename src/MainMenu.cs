@@ -130,6 +130,7 @@ public class MainMenu : MonoBehaviour {
 		{
 			aus.PlayOneShot (click);
 			toinstr = true;
+			tonotebook = false;
 		}
 	}
 

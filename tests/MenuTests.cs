@@ -15,6 +15,7 @@ public class MenuTests : Play
 		Assert.True (Vector3.Distance (Obj ("menucamera").transform.position, Obj ("notebookpoint").transform.position) < 1);
 		Do ("tap", "wait 2");
 		Assert.False (Obj ("taptocont").activeSelf);
+		Assert.True (Vector3.Distance (Obj ("menucamera").transform.position, Obj ("instrpoint").transform.position) < 1);
 		Assert.Contains ("shown: loadingprogress", Do ("tap"));
 		Assert.Equal (1, Host.level);
 	}
