@@ -104,7 +104,7 @@ public class ActivatePB : MonoBehaviour {
     /// A "loadday" outside 1 to 7 leaves DayNumber unchanged, and no timer is started for that
     /// value.
     /// </summary>
-    void DayManager2()
+    void DayManager()
     {
         if (PlayerPrefs.GetInt("loadday") == 1)
         {
@@ -138,7 +138,7 @@ public class ActivatePB : MonoBehaviour {
 	// Use this for initialization
 	public void Start () 
     {
-        DayManager2();
+        DayManager();
         RandomManager();
         // The objects are gathered after the first timer starts; this works because that timer's
         // first use is at least 15 seconds away.

@@ -170,16 +170,16 @@ public class Kvest : MonoBehaviour {
 		}
     }
 	/// <summary>
-	/// DayManager3 must run first, or the spawn branch is picked from the inspector value of
+	/// DayManager must run first, or the spawn branch is picked from the inspector value of
 	/// DayNumber.
 	/// </summary>
 	void Start()
     {
-		DayManager3();
+		DayManager();
         CreateMusor();
     }
 
-    void DayManager3()
+    void DayManager()
     {
         // GetInt returns 0 for a missing key, which matches no case, so DayNumber keeps its
         // inspector value (1 by default).
