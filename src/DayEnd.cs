@@ -168,7 +168,7 @@ public class DayEnd : MonoBehaviour
 			{
 				bell.SetActive (true);
 				ticktock.SetActive (false);
-				Debug.Log (string.Empty);
+				Debug.Log ("");
 				textmessage.text = "You did not collect all the garbage in time, \ntry again.";
 
 				// Only loss disables the CharacterController and player audio; a win leaves them

@@ -41,7 +41,7 @@ public class Enemy : MonoBehaviour
 		// If the ray hits nothing, follow keeps its value from the last frame.
 		if (Physics.Raycast (ray, out hit)) 
 		{
-			if (hit.collider.gameObject.tag == string.Empty && hit.distance <= 10) 
+			if (hit.collider.gameObject.tag == "" && hit.distance <= 10) 
 				{
 				Debug.Log ("что-то другое");
 				follow = true;
