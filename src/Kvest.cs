@@ -61,111 +61,111 @@ public class Kvest : MonoBehaviour {
 			musorov = 8;
 			// The int overload excludes the upper bound, so with Length 3 the index is 0, 1 or 2.
 			random1 = Random.Range(0,trashspawnpoint1.Length);
-			GameObject musor11 = Instantiate (musorprefab, trashspawnpoint1[random1].transform.position, trashspawnpoint1[random1].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint1[random1].transform.position, trashspawnpoint1[random1].transform.rotation);
 			random2 = Random.Range(0,trashspawnpoint2.Length);
-			GameObject musor21 = Instantiate (musorprefab, trashspawnpoint2[random2].transform.position, trashspawnpoint2[random2].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint2[random2].transform.position, trashspawnpoint2[random2].transform.rotation);
 			random3 = Random.Range(0,trashspawnpoint3.Length);
-			GameObject musor31 = Instantiate (musorprefab, trashspawnpoint3[random3].transform.position, trashspawnpoint3[random3].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint3[random3].transform.position, trashspawnpoint3[random3].transform.rotation);
 			random4 = Random.Range(0,trashspawnpoint4.Length);
-			GameObject musor41 = Instantiate (musorprefab, trashspawnpoint4[random4].transform.position, trashspawnpoint4[random4].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint4[random4].transform.position, trashspawnpoint4[random4].transform.rotation);
 			random5 = Random.Range(0,trashspawnpoint5.Length);
-			GameObject musor51 = Instantiate (musorprefab, trashspawnpoint5[random5].transform.position, trashspawnpoint5[random5].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint5[random5].transform.position, trashspawnpoint5[random5].transform.rotation);
 			random6 = Random.Range(0,trashspawnpoint6.Length);
-			GameObject musor61 = Instantiate (musorprefab, trashspawnpoint6[random6].transform.position, trashspawnpoint6[random6].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint6[random6].transform.position, trashspawnpoint6[random6].transform.rotation);
 			random7 = Random.Range(0,trashspawnpoint7.Length);
-			GameObject musor71 = Instantiate (musorprefab, trashspawnpoint7[random7].transform.position, trashspawnpoint7[random7].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint7[random7].transform.position, trashspawnpoint7[random7].transform.rotation);
 			random8 = Random.Range(0,trashspawnpoint8.Length);
-			GameObject musor81 = Instantiate (musorprefab, trashspawnpoint8[random8].transform.position, trashspawnpoint8[random8].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint8[random8].transform.position, trashspawnpoint8[random8].transform.rotation);
 		}
 		if(DayNumber == 6)
 		{
 			musorov = 7;
 			random1 = Random.Range(0,trashspawnpoint1.Length);
-			GameObject musor111 = Instantiate (musorprefab, trashspawnpoint1[random1].transform.position, trashspawnpoint1[random1].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint1[random1].transform.position, trashspawnpoint1[random1].transform.rotation);
 			random2 = Random.Range(0,trashspawnpoint2.Length);
-			GameObject musor211 = Instantiate (musorprefab, trashspawnpoint2[random2].transform.position, trashspawnpoint2[random2].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint2[random2].transform.position, trashspawnpoint2[random2].transform.rotation);
 			random3 = Random.Range(0,trashspawnpoint3.Length);
-			GameObject musor311 = Instantiate (musorprefab, trashspawnpoint3[random3].transform.position, trashspawnpoint3[random3].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint3[random3].transform.position, trashspawnpoint3[random3].transform.rotation);
 			random5 = Random.Range(0,trashspawnpoint5.Length);
-			GameObject musor511 = Instantiate (musorprefab, trashspawnpoint5[random5].transform.position, trashspawnpoint5[random5].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint5[random5].transform.position, trashspawnpoint5[random5].transform.rotation);
 			random6 = Random.Range(0,trashspawnpoint6.Length);
-			GameObject musor611 = Instantiate (musorprefab, trashspawnpoint6[random6].transform.position, trashspawnpoint6[random6].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint6[random6].transform.position, trashspawnpoint6[random6].transform.rotation);
 			random7 = Random.Range(0,trashspawnpoint7.Length);
-			GameObject musor711 = Instantiate (musorprefab, trashspawnpoint7[random7].transform.position, trashspawnpoint7[random7].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint7[random7].transform.position, trashspawnpoint7[random7].transform.rotation);
 			random8 = Random.Range(0,trashspawnpoint8.Length);
-			GameObject musor81 = Instantiate (musorprefab, trashspawnpoint8[random8].transform.position, trashspawnpoint8[random8].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint8[random8].transform.position, trashspawnpoint8[random8].transform.rotation);
 		}
 		if(DayNumber == 5)
 		{
 			musorov = 6;
 			random2 = Random.Range(0,trashspawnpoint2.Length);
-			GameObject musor21 = Instantiate (musorprefab, trashspawnpoint2[random2].transform.position, trashspawnpoint2[random2].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint2[random2].transform.position, trashspawnpoint2[random2].transform.rotation);
 			random3 = Random.Range(0,trashspawnpoint3.Length);
-			GameObject musor31 = Instantiate (musorprefab, trashspawnpoint3[random3].transform.position, trashspawnpoint3[random3].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint3[random3].transform.position, trashspawnpoint3[random3].transform.rotation);
 			random4 = Random.Range(0,trashspawnpoint4.Length);
-			GameObject musor41 = Instantiate (musorprefab, trashspawnpoint4[random4].transform.position, trashspawnpoint4[random4].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint4[random4].transform.position, trashspawnpoint4[random4].transform.rotation);
 			random5 = Random.Range(0,trashspawnpoint5.Length);
-			GameObject musor51 = Instantiate (musorprefab, trashspawnpoint5[random5].transform.position, trashspawnpoint5[random5].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint5[random5].transform.position, trashspawnpoint5[random5].transform.rotation);
 			random6 = Random.Range(0,trashspawnpoint6.Length);
-			GameObject musor611 = Instantiate (musorprefab, trashspawnpoint6[random6].transform.position, trashspawnpoint6[random6].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint6[random6].transform.position, trashspawnpoint6[random6].transform.rotation);
 			random7 = Random.Range(0,trashspawnpoint7.Length);
-			GameObject musor711 = Instantiate (musorprefab, trashspawnpoint7[random7].transform.position, trashspawnpoint7[random7].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint7[random7].transform.position, trashspawnpoint7[random7].transform.rotation);
 		}
 		if(DayNumber == 4)
 		{
 			musorov = 6;
 			random1 = Random.Range(0,trashspawnpoint1.Length);
-			GameObject musor1 = Instantiate (musorprefab, trashspawnpoint1[random1].transform.position, trashspawnpoint1[random1].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint1[random1].transform.position, trashspawnpoint1[random1].transform.rotation);
 			random2 = Random.Range(0,trashspawnpoint2.Length);
-			GameObject musor21 = Instantiate (musorprefab, trashspawnpoint2[random2].transform.position, trashspawnpoint2[random2].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint2[random2].transform.position, trashspawnpoint2[random2].transform.rotation);
 			random4 = Random.Range(0,trashspawnpoint4.Length);
-			GameObject musor41 = Instantiate (musorprefab, trashspawnpoint4[random4].transform.position, trashspawnpoint4[random4].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint4[random4].transform.position, trashspawnpoint4[random4].transform.rotation);
 			random5 = Random.Range(0,trashspawnpoint5.Length);
-			GameObject musor51 = Instantiate (musorprefab, trashspawnpoint5[random5].transform.position, trashspawnpoint5[random5].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint5[random5].transform.position, trashspawnpoint5[random5].transform.rotation);
 			random6 = Random.Range(0,trashspawnpoint6.Length);
-			GameObject musor61 = Instantiate (musorprefab, trashspawnpoint6[random6].transform.position, trashspawnpoint6[random6].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint6[random6].transform.position, trashspawnpoint6[random6].transform.rotation);
 			random8 = Random.Range(0,trashspawnpoint8.Length);
-			GameObject musor81 = Instantiate (musorprefab, trashspawnpoint8[random8].transform.position, trashspawnpoint8[random8].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint8[random8].transform.position, trashspawnpoint8[random8].transform.rotation);
 		}
 		if(DayNumber == 3)
 		{
 			musorov = 5;
 			random4 = Random.Range(0,trashspawnpoint4.Length);
-			GameObject musor41 = Instantiate (musorprefab, trashspawnpoint4[random4].transform.position, trashspawnpoint4[random4].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint4[random4].transform.position, trashspawnpoint4[random4].transform.rotation);
 			random5 = Random.Range(0,trashspawnpoint5.Length);
-			GameObject musor51 = Instantiate (musorprefab, trashspawnpoint5[random5].transform.position, trashspawnpoint5[random5].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint5[random5].transform.position, trashspawnpoint5[random5].transform.rotation);
 			random6 = Random.Range(0,trashspawnpoint6.Length);
-			GameObject musor61 = Instantiate (musorprefab, trashspawnpoint6[random6].transform.position, trashspawnpoint6[random6].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint6[random6].transform.position, trashspawnpoint6[random6].transform.rotation);
 			random7 = Random.Range(0,trashspawnpoint7.Length);
-			GameObject musor71 = Instantiate (musorprefab, trashspawnpoint7[random7].transform.position, trashspawnpoint7[random7].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint7[random7].transform.position, trashspawnpoint7[random7].transform.rotation);
 			random8 = Random.Range(0,trashspawnpoint8.Length);
-			GameObject musor81 = Instantiate (musorprefab, trashspawnpoint8[random8].transform.position, trashspawnpoint8[random8].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint8[random8].transform.position, trashspawnpoint8[random8].transform.rotation);
 		}
 		if(DayNumber == 2)
 		{
 			musorov = 5;
 			random2 = Random.Range(0,trashspawnpoint2.Length);
-			GameObject musor21 = Instantiate (musorprefab, trashspawnpoint2[random2].transform.position, trashspawnpoint2[random2].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint2[random2].transform.position, trashspawnpoint2[random2].transform.rotation);
 			random5 = Random.Range(0,trashspawnpoint5.Length);
-			GameObject musor51 = Instantiate (musorprefab, trashspawnpoint5[random5].transform.position, trashspawnpoint5[random5].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint5[random5].transform.position, trashspawnpoint5[random5].transform.rotation);
 			random6 = Random.Range(0,trashspawnpoint6.Length);
-			GameObject musor61 = Instantiate (musorprefab, trashspawnpoint6[random6].transform.position, trashspawnpoint6[random6].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint6[random6].transform.position, trashspawnpoint6[random6].transform.rotation);
 			random7 = Random.Range(0,trashspawnpoint7.Length);
-			GameObject musor71 = Instantiate (musorprefab, trashspawnpoint7[random7].transform.position, trashspawnpoint7[random7].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint7[random7].transform.position, trashspawnpoint7[random7].transform.rotation);
 			random8 = Random.Range(0,trashspawnpoint8.Length);
-			GameObject musor81 = Instantiate (musorprefab, trashspawnpoint8[random8].transform.position, trashspawnpoint8[random8].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint8[random8].transform.position, trashspawnpoint8[random8].transform.rotation);
 		}
 		if(DayNumber == 1)
 		{
 			musorov = 4;
 			random1 = Random.Range(0,trashspawnpoint1.Length);
-			GameObject musor11 = Instantiate (musorprefab, trashspawnpoint1[random1].transform.position, trashspawnpoint1[random1].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint1[random1].transform.position, trashspawnpoint1[random1].transform.rotation);
 			random3 = Random.Range(0,trashspawnpoint3.Length);
-			GameObject musor31 = Instantiate (musorprefab, trashspawnpoint3[random3].transform.position, trashspawnpoint3[random3].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint3[random3].transform.position, trashspawnpoint3[random3].transform.rotation);
 			random5 = Random.Range(0,trashspawnpoint5.Length);
-			GameObject musor51 = Instantiate (musorprefab, trashspawnpoint5[random5].transform.position, trashspawnpoint5[random5].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint5[random5].transform.position, trashspawnpoint5[random5].transform.rotation);
 			random7 = Random.Range(0,trashspawnpoint7.Length);
-			GameObject musor71 = Instantiate (musorprefab, trashspawnpoint7[random7].transform.position, trashspawnpoint7[random7].transform.rotation) as GameObject;
+			Instantiate (musorprefab, trashspawnpoint7[random7].transform.position, trashspawnpoint7[random7].transform.rotation);
 
 		}
     }

@@ -10,7 +10,7 @@ public class Toast {
 	/// </summary>
 	public static void showText(string message, int duration)
 		{
-			AndroidJavaObject _toast = new AndroidJavaObject("admob.admob" ,message, duration);
+			new AndroidJavaObject("admob.admob" ,message, duration);
 
 			 
 		}
